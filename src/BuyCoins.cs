@@ -1,4 +1,5 @@
 using UnityEngine;
+using P31;
 
 public class BuyCoins : MonoBehaviour 
 {
@@ -15,10 +16,13 @@ public class BuyCoins : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Has no body, so calling it changes nothing.
+	/// Asks the store for the 5000-coin product; the coins are added only when it is paid.
 	/// </summary>
 	public void buy5k()
 	{
-
+		Store.purchase ("coins5000", paid => {
+			if (paid)
+				PlayerPrefs.SetInt ("CoinsTotal", PlayerPrefs.GetInt ("CoinsTotal") + 5000);
+		});
 	}
 }

@@ -76,6 +76,7 @@ public class StartButton : MonoBehaviour
 
     void Awake()
     {
+        GooglePlayGames.PlayGamesPlatform.Activate();
         instance = this;
        
         // A missing FirstTime key reads as 0, so this runs only on the first launch: it grants 40
