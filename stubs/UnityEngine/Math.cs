@@ -78,7 +78,7 @@ namespace UnityEngine
 		/// The rotation of Euler angles in degrees, turned about z, then x, then y, as the engine
 		/// does.
 		/// </summary>
-		public static Quaternion Euler (Vector3 euler)
+		internal static Quaternion Euler (Vector3 euler)
 		{
 			float half = MathF.PI / 360;
 			float cx = MathF.Cos (euler.x * half), sx = MathF.Sin (euler.x * half);
@@ -148,7 +148,7 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public static float Clamp01 (float value)
+		internal static float Clamp01 (float value)
 		{
 			return value < 0 ? 0 : value > 1 ? 1 : value;
 		}

@@ -73,7 +73,7 @@ namespace UnityEngine
 		}
 
 		public bool activeSelf => active;
-		public bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+		internal bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public Animation animation => GetComponent<Animation> ();
 
 		public void SetActive (bool value)
