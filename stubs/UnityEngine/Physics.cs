@@ -106,15 +106,16 @@ namespace UnityEngine
 		internal static void Step (float deltaTime)
 		{
 			var bodies = Engine.objects.Where (o => o.activeInHierarchy).Select (o => o.Find<Rigidbody> ()).Where (r => r != null).ToList ();
+			List<Collider> boxes = Colliders ();
 			foreach (Rigidbody body in bodies)
-				Move (body, deltaTime);
+				Move (body, boxes, deltaTime);
 			var now = new HashSet<(Collider, Collider)> ();
 			var entered = new List<(Collider, Collider)> ();
 			foreach (Rigidbody body in bodies)
 			{
-				foreach (Collider own in Colliders ().Where (c => Under (c.transform, body.transform)))
+				foreach (Collider own in boxes.Where (c => Under (c.transform, body.transform)))
 				{
-					foreach (Collider other in Colliders ().Where (c => !Under (c.transform, body.transform) && Overlap (own, c)))
+					foreach (Collider other in boxes.Where (c => !Under (c.transform, body.transform) && Overlap (own, c)))
 					{
 						now.Add ((own, other));
 						if (!touching.Contains ((own, other)))
@@ -138,7 +139,7 @@ namespace UnityEngine
 			}
 		}
 
-		static void Move (Rigidbody body, float deltaTime)
+		static void Move (Rigidbody body, List<Collider> boxes, float deltaTime)
 		{
 			Vector3 velocity = body.velocity + gravity * deltaTime;
 			if ((body.constraints & RigidbodyConstraints.FreezePositionZ) != 0)
@@ -149,7 +150,7 @@ namespace UnityEngine
 			if (box != null && box.enabled && velocity.y <= 0)
 			{
 				float half = box.size.y * 0.5f;
-				foreach (Collider ground in Colliders ().Where (c => !c.isTrigger && !Under (c.transform, body.transform)))
+				foreach (Collider ground in boxes.Where (c => !c.isTrigger && !Under (c.transform, body.transform)))
 				{
 					float top = ground.Max.y;
 					bool above = Math.Abs (to.x - ground.transform.position.x) < (box.size.x + ground.size.x) * 0.5f
@@ -171,7 +172,7 @@ namespace UnityEngine
 				behaviour.Send (message, argument);
 		}
 
-		static IEnumerable<Collider> Colliders ()
+		static List<Collider> Colliders ()
 		{
 			return Engine.objects.Where (o => o.activeInHierarchy).Select (o => o.Find<Collider> ()).Where (c => c != null && c.enabled).ToList ();
 		}
