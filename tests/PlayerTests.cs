@@ -193,10 +193,11 @@ public class PlayerTests
 	[Fact]
 	public void AMRRKnocksObstaclesAwayAndTurnsOffAfterTheFifth ()
 	{
-		Scene scene = Running (140, ("AMRR", 1), ("AMRROwn", 1));
+		Scene scene = Running (110, ("AMRR", 1), ("AMRROwn", 1));
 		MovementPlayer player = scene.player;
 		player.left ();
-		scene.Run ("wait 0.6");
+		scene.Run ("wait 2");
+		Assert.True (player.transform.position.z > 150);
 		Assert.False (Find ("Tree").activeSelf);
 		Assert.Equal (1, player.AMRRcounter);
 		Assert.True (Logged ("Player: sound AMRRAud") && player.AMRRParticles.activeSelf);

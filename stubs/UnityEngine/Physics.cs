@@ -126,6 +126,10 @@ namespace UnityEngine
 			touching = now;
 			foreach (var (own, other) in entered)
 			{
+				// An object hidden or destroyed by an earlier message of this step has left the
+				// physics.
+				if (!own.gameObject.activeInHierarchy || !other.gameObject.activeInHierarchy)
+					continue;
 				if (own.isTrigger || other.isTrigger)
 				{
 					Send (own.gameObject, "OnTriggerEnter", other);
