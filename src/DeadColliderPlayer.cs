@@ -15,15 +15,14 @@ public class DeadColliderPlayer : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Shows the dead screen, stops the score and the run, and adds the run's coins to the saved
-	/// coins that the shop spends.
+	/// Shows the dead screen, which stops the run and so the score until a revive, and moves the
+	/// run's coins into the saved coins that the shop spends, so that each is added once.
 	/// </summary>
 	public void collided ()
 	{
 		StartButton startButton = StartButton.instance;
 		startButton.playerDead ();
-		startButton.scoreManager.GetComponent<ScoreManager> ().gameStart = false;
-		startButton.playerScript1.enabled = false;
 		PlayerPrefs.SetInt ("CoinsTotal", PlayerPrefs.GetInt ("CoinsTotal") + startButton.playerScript.coins);
+		startButton.playerScript.coins = 0;
 	}
 }

@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Sits on the player's parent and carries the run forward along z while enabled, faster while
-/// MovementPlayer has a Booster floor under the player.
+/// Sits on the player's parent and carries the run forward along z while enabled and StartButton's
+/// play is set (playerDead clears it, playerRevive sets it again), faster while MovementPlayer has a
+/// Booster floor under the player.
 /// </summary>
 public class PlayerScript : MonoBehaviour
 {
@@ -13,6 +14,8 @@ public class PlayerScript : MonoBehaviour
 
 	void Update ()
 	{
+		if (!StartButton.instance.play)
+			return;
 		if (boostPlayer)
 			transform.Translate (new Vector3 (0, 0, boostSpeed * Time.deltaTime));
 		else

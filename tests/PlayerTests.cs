@@ -125,11 +125,25 @@ public class PlayerTests
 		Assert.True (Logged ("Player: sound LavaAud"));
 		Assert.True (scene.startButton.UIDead.activeSelf);
 		Assert.False (scene.startButton.UIPlay.activeSelf || scene.startButton.play);
-		Assert.False (scene.scoreManager.gameStart || scene.playerScript.enabled);
 		Assert.Equal (11, PlayerPrefs.GetInt ("CoinsTotal"));
 		float z = scene.playerScript.transform.position.z;
+		int score = scene.scoreManager.score;
 		scene.Run ("wait 0.5");
 		Assert.Equal (z, scene.playerScript.transform.position.z);
+
+		// A revive goes on with the run and its score; the next death adds only the coins since.
+		scene.Run ("click StartButton playerRevive");
+		scene.Run ("click StartButton playerRevive1");
+		scene.Run ("wait 0.5");
+		Assert.True (scene.playerScript.transform.position.z > z + 10);
+		Assert.True (scene.scoreManager.score > score + 10);
+		Find ("Coin").SetActive (true);
+		scene.playerScript.transform.position = new Vector3 (0, 0, 20);
+		scene.Run ("wait 1.2");
+		scene.playerScript.transform.position = new Vector3 (0, 0, 225);
+		scene.Run ("wait 0.5");
+		Assert.Equal (2, Count ("UIDead: shown"));
+		Assert.Equal (12, PlayerPrefs.GetInt ("CoinsTotal"));
 	}
 
 	[Fact]
@@ -139,7 +153,7 @@ public class PlayerTests
 		scene.player.left ();
 		scene.Run ("wait 1");
 		Assert.True (scene.startButton.UIDead.activeSelf);
-		Assert.False (scene.scoreManager.gameStart || scene.playerScript.enabled);
+		Assert.InRange (scene.playerScript.transform.position.z, 140, 150);
 		Assert.True (Find ("Tree").activeSelf);
 	}
 
