@@ -283,11 +283,14 @@ public class PlayerTests
 	public void SoundOffSilencesTheGame ()
 	{
 		Scene scene = Running ();
-		scene.listener.soundOff = true;
+		GameObject button = scene.startButton.muteButton;
+		scene.Run ("click ListenerMute mute");
+		Assert.Equal (scene.startButton.turnedOff, ColorOf (button));
 		Engine.Step ();
 		scene.player.right ();
 		Assert.False (Logged ("Player: sound SideAud"));
-		scene.listener.soundOff = false;
+		scene.Run ("click ListenerMute mute");
+		Assert.Equal (scene.startButton.turnedOn, ColorOf (button));
 		Engine.Step ();
 		scene.player.right ();
 		Assert.True (Logged ("Player: sound SideAud"));
