@@ -16,7 +16,7 @@ public class Planet : MonoBehaviour {
 		// drift repeats.
 		if (transform.position.y>373F) {
 			transform.position = new Vector3(transform.position.x, -555F, transform.position.z);
-			transform.eulerAngles = new Vector3(transform.rotation.x, 0, transform.rotation.z);
+			transform.eulerAngles = new Vector3(transform.eulerAngles.x, 0, transform.eulerAngles.z);
 
 		}
 	}

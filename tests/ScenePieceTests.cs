@@ -69,9 +69,10 @@ public class ScenePieceTests
 		Scene scene = Start ();
 		Transform planet = Find ("Planet").transform;
 		planet.position = new Vector3 (0, 372.99f, 0);
+		planet.eulerAngles = new Vector3 (10, 45, 20);
 		Engine.Step ();
 		Assert.Equal (new Vector3 (0, -555, 0), planet.position);
-		Assert.Equal (Vector3.zero, planet.eulerAngles);
+		Assert.Equal (new Vector3 (10, 0, 20), planet.eulerAngles);
 		Until (1);
 		Assert.Equal (-30, Find ("BlackholeTunnel").transform.position.z, 0);
 		Assert.Equal (350, Find ("PlanetRotate").transform.eulerAngles.x, 0);
