@@ -19,7 +19,7 @@ public class Speedometer : MonoBehaviour
 
    void Example()
     { 
-        point = transform.InverseTransformPoint(new Vector3(0, -0.2f, 0));
+        point = transform.TransformPoint(new Vector3(0, -0.2f, 0));
 
         velocity = rigidbody.GetPointVelocity(point);
 

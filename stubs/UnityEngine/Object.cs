@@ -317,9 +317,9 @@ namespace UnityEngine
 			position = position + translation;
 		}
 
-		public Vector3 InverseTransformPoint (Vector3 point)
+		public Vector3 TransformPoint (Vector3 point)
 		{
-			return point - position;
+			return position + point;
 		}
 
 		static Vector3 Wrap (Vector3 angles)
