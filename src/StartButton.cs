@@ -427,12 +427,11 @@ public class StartButton : MonoBehaviour
     }
 
     /// <summary>
-    /// Tries to sign in only while LoginFailed is 0. After a failure this does nothing until
-    /// showLeaderboard or showAchievements sign in successfully.
+    /// The sign-in button, shown only after a failed sign-in: tries again while LoginFailed is 1.
     /// </summary>
     public void signInF()
     {
-        if (PlayerPrefs.GetInt("LoginFailed") == 0)
+        if (PlayerPrefs.GetInt("LoginFailed") == 1)
         {
             Social.localUser.Authenticate(success => {
                 if (success)

@@ -184,21 +184,20 @@ public class StartScreenTests
 	{
 		Scene scene = Start (("LoginFailed", 1));
 		scene.Run ("click StartButton signInF");
-		Assert.False (Logged ("Play Games: signed in"));
-		scene.Run ("click StartButton showLeaderboard");
 		Assert.True (Logged ("Play Games: signed in"));
-		Assert.True (Logged ("Play Games: leaderboard YOUR_LEADERBOARD_ID shown"));
+		Assert.False (scene.startButton.signIn.activeSelf);
 		Assert.Equal (0, PlayerPrefs.GetInt ("LoginFailed"));
+		scene.Run ("click StartButton showLeaderboard");
+		Assert.True (Logged ("Play Games: leaderboard YOUR_LEADERBOARD_ID shown"));
 		scene.Run ("click StartButton showAchievements");
 		Assert.True (Logged ("Play Games: achievements shown"));
-		scene.Run ("click StartButton signInF");
-		Assert.False (scene.startButton.signIn.activeSelf);
+		Assert.Equal (1, Count ("Play Games: signed in"));
 	}
 
 	[Fact]
 	public void FailedSignInIsKeptAndRetriedBeforeTheBoard ()
 	{
-		Scene scene = Start ();
+		Scene scene = Start (("LoginFailed", 1));
 		((PlayGamesPlatform)Social.Active).signInFails = true;
 		scene.Run ("click StartButton signInF");
 		Assert.Equal (1, PlayerPrefs.GetInt ("LoginFailed"));
@@ -206,6 +205,9 @@ public class StartScreenTests
 		scene.Run ("click StartButton showAchievements");
 		Assert.Equal (3, Engine.log.FindAll (line => line == "Play Games: sign-in failed").Count);
 		Assert.False (Logged ("Play Games: leaderboard YOUR_LEADERBOARD_ID shown") || Logged ("Play Games: achievements shown"));
+		((PlayGamesPlatform)Social.Active).signInFails = false;
+		scene.Run ("click StartButton showLeaderboard");
+		Assert.True (Logged ("Play Games: signed in") && Logged ("Play Games: leaderboard YOUR_LEADERBOARD_ID shown"));
 	}
 
 	[Fact]
