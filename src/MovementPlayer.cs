@@ -249,6 +249,7 @@ public class MovementPlayer : MonoBehaviour {
 		}
 
 		else {
+			grounded = false;
 			bamTimer = true;
 		}
 

@@ -54,6 +54,12 @@ public class PlayerTests
 		scene.Run ("axis Jump 1");
 		scene.Run ("wait 0.1");
 		Assert.Equal (2, Count ("Player: sound JumpAud"));
+		// Run off the ground's end at z 500 without jumping: no jump in mid-air.
+		scene = Running (480);
+		scene.Run ("wait 1");
+		scene.Run ("axis Jump 1");
+		scene.Run ("wait 0.1");
+		Assert.False (Logged ("Player: sound JumpAud"));
 	}
 
 	[Fact]
