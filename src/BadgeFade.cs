@@ -4,8 +4,8 @@ using UnityEngine.UI;
 public class BadgeFade : MonoBehaviour 
 {
 	Text myText;
-	public Color32 textColor = new Color(26, 255, 225, 255);
-	public Color32 fadeOutColor = new Color(26, 255, 225, 255);
+	public Color32 textColor = new Color32(26, 255, 225, 255);
+	public Color32 fadeOutColor = new Color32(26, 255, 225, 255);
 	public float appear;
 	public float counter;
 

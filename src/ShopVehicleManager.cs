@@ -9,11 +9,11 @@ using UnityEngine.UI;
 /// </summary>
 public class ShopVehicleManager : MonoBehaviour {
 
-	public Color32 colorDisabled = new Color (26f, 255f, 225f, 255f);
-	public Color32 colorEnabled = new Color (26f, 255f, 225f, 255f);
-	public Color32 colorBuyEnabled = new Color (26f, 255f, 225f, 255f);
-	public Color32 notEnough = new Color(26f,255f,225f,255f);
-	public Color32 enough = new Color(26f,255f,225f,255f);
+	public Color32 colorDisabled = new Color32 (26, 255, 225, 255);
+	public Color32 colorEnabled = new Color32 (26, 255, 225, 255);
+	public Color32 colorBuyEnabled = new Color32 (26, 255, 225, 255);
+	public Color32 notEnough = new Color32(26,255,225,255);
+	public Color32 enough = new Color32(26,255,225,255);
 	public GameObject PatriotObj;
 	public GameObject HighwayStarObj;
 	public GameObject UFOObj;
@@ -430,9 +430,8 @@ public class ShopVehicleManager : MonoBehaviour {
 
 
 	/// <summary>
-	/// This is the only display method that resets the price colour to "enough". The other methods
-	/// set "notEnough" but never clear it, so the price colour from a short-funds vehicle can stay
-	/// until this one is shown.
+	/// Sets the price colour to "enough" before anything else. The other vehicles colour the price
+	/// only while they are for sale, and the Patriot not at all.
 	/// </summary>
 	public void HighwayStar(){
         if (shopBool)
@@ -544,6 +543,7 @@ public class ShopVehicleManager : MonoBehaviour {
 			buyText.text = "Buy";
 			coinCost.SetActive (true);
 			if (PlayerPrefs.GetInt ("CoinsTotal") >= costInt) {
+				costText.color = enough;
 				buyText.color = colorBuyEnabled;
 				UFOBuy = true;
 			} else if (PlayerPrefs.GetInt ("CoinsTotal") < costInt) {
@@ -604,6 +604,7 @@ public class ShopVehicleManager : MonoBehaviour {
 			buyText.text = "Buy";
 			coinCost.SetActive (true);
 			if (PlayerPrefs.GetInt ("CoinsTotal") >= costInt) {
+				costText.color = enough;
 				buyText.color = colorBuyEnabled;
 				rocketRobBuy = true;
 			} else if (PlayerPrefs.GetInt ("CoinsTotal") < costInt) {
@@ -665,6 +666,7 @@ public class ShopVehicleManager : MonoBehaviour {
 			buyText.text = "Buy";
 			coinCost.SetActive (true);
 			if (PlayerPrefs.GetInt ("CoinsTotal") >= costInt) {
+				costText.color = enough;
 				buyText.color = colorBuyEnabled;
 				goldPatriotBuy = true;
 			} else if (PlayerPrefs.GetInt ("CoinsTotal") < costInt) {
@@ -725,6 +727,7 @@ public class ShopVehicleManager : MonoBehaviour {
 			buyText.text = "Buy";
 			coinCost.SetActive (true);
 			if (PlayerPrefs.GetInt ("CoinsTotal") >= costInt) {
+				costText.color = enough;
 				buyText.color = colorBuyEnabled;
 				stealthBuy = true;
 			} else if (PlayerPrefs.GetInt ("CoinsTotal") < costInt) {
@@ -784,6 +787,7 @@ public class ShopVehicleManager : MonoBehaviour {
 			buyText.text = "Buy";
 			coinCost.SetActive (true);
 			if (PlayerPrefs.GetInt ("CoinsTotal") >= costInt) {
+				costText.color = enough;
 				buyText.color = colorBuyEnabled;
 				unicornBuy = true;
 			} else if (PlayerPrefs.GetInt ("CoinsTotal") < costInt) {
@@ -843,6 +847,7 @@ public class ShopVehicleManager : MonoBehaviour {
 			buyText.text = "Buy";
 			coinCost.SetActive (true);
 			if (PlayerPrefs.GetInt ("CoinsTotal") >= costInt) {
+				costText.color = enough;
 				buyText.color = colorBuyEnabled;
 				goldUFOBuy = true;
 			} else if (PlayerPrefs.GetInt ("CoinsTotal") < costInt) {
@@ -904,6 +909,7 @@ public class ShopVehicleManager : MonoBehaviour {
 			buyText.text = "Buy";
 			coinCost.SetActive (true);
 			if (PlayerPrefs.GetInt ("CoinsTotal") >= costInt) {
+				costText.color = enough;
 				buyText.color = colorBuyEnabled;
 				AMRRBuy = true;
 			} else if (PlayerPrefs.GetInt ("CoinsTotal") < costInt) {

@@ -56,9 +56,9 @@ public class StartButton : MonoBehaviour
     public float swipeTime = 0.7f;
     public float buttonTime = 0.85f;
 
-    public UnityEngine.Color32 disabled = new Color(26, 255, 225);
-    public UnityEngine.Color32 turnedOff = new Color(26, 255, 225);
-    public UnityEngine.Color32 turnedOn = new Color(26, 255, 225);
+    public UnityEngine.Color32 disabled = new Color32(26, 255, 225, 255);
+    public UnityEngine.Color32 turnedOff = new Color32(26, 255, 225, 255);
+    public UnityEngine.Color32 turnedOn = new Color32(26, 255, 225, 255);
 
     private Text adTextFade;
 
