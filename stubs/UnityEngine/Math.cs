@@ -73,20 +73,6 @@ namespace UnityEngine
 		}
 
 		public static Quaternion identity => new Quaternion (0, 0, 0, 1);
-
-		/// <summary>
-		/// The rotation of Euler angles in degrees, turned about z, then x, then y, as the engine
-		/// does.
-		/// </summary>
-		internal static Quaternion Euler (Vector3 euler)
-		{
-			float half = MathF.PI / 360;
-			float cx = MathF.Cos (euler.x * half), sx = MathF.Sin (euler.x * half);
-			float cy = MathF.Cos (euler.y * half), sy = MathF.Sin (euler.y * half);
-			float cz = MathF.Cos (euler.z * half), sz = MathF.Sin (euler.z * half);
-			return new Quaternion (cy * sx * cz + sy * cx * sz, sy * cx * cz - cy * sx * sz,
-				cy * cx * sz - sy * sx * cz, cy * cx * cz + sy * sx * sz);
-		}
 	}
 
 	public struct Color

@@ -298,8 +298,6 @@ namespace UnityEngine
 			set { localEuler = Wrap (parent == null ? value : value - parent.eulerAngles); }
 		}
 
-		public Quaternion rotation => Quaternion.Euler (eulerAngles);
-
 		/// <summary>
 		/// Turns by the given angles, added to the local angles (the scripts turn about one axis).
 		/// </summary>
