@@ -1,5 +1,5 @@
 using UnityEngine;
-using P31;
+using Prime31;
 
 public class BuyCoins : MonoBehaviour 
 {

@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using P31;
+using Prime31;
 
 /// <summary>
 /// Moves the character between five lanes, handles jumps, landing sounds, boosters, pickups and the

@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using P31;
+using Prime31;
 
 /// <summary>
 /// Has no behaviour yet.

@@ -1,4 +1,4 @@
-using P31;
+using Prime31;
 using UnityEngine;
 using Xunit;
 using static Game;

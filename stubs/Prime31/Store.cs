@@ -3,7 +3,7 @@
 using System;
 using UnityEngine;
 
-namespace P31
+namespace Prime31
 {
 	public static class Store
 	{
