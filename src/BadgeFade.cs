@@ -24,9 +24,7 @@ public class BadgeFade : MonoBehaviour
 		// fadeOutColor.
 		if(counter > appear)
 		{
-			Color moo = myText.color; 
-			moo = Color.Lerp(myText.color, fadeOutColor, Time.deltaTime * 1.5f);
-			myText.color = moo;
+			myText.color = Color.Lerp(myText.color, fadeOutColor, Time.deltaTime * 1.5f);
 		}
 
 		if(counter > 7)
