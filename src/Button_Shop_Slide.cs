@@ -5,12 +5,12 @@ public class Button_Shop_Slide : MonoBehaviour {
 
 	public bool drop;
 	LayoutElement buttonSlide;
-	Image image1;
+	Image image;
 	public GameObject buttonText;
 	// Use this for initialization
 	void Start () {
 		buttonSlide = GetComponent<LayoutElement> ();
-		image1 = GetComponent<Image> ();
+		image = GetComponent<Image> ();
 	}
 
 	/// <summary>
@@ -19,7 +19,7 @@ public class Button_Shop_Slide : MonoBehaviour {
 	/// </summary>
 	public void dropM()
 	{
-		image1.enabled = true;
+		image.enabled = true;
 		buttonText.SetActive(true);
 		buttonSlide.preferredHeight = 270;
 	}
@@ -27,7 +27,7 @@ public class Button_Shop_Slide : MonoBehaviour {
 	public void slideIn()
 	{
 		buttonSlide.preferredHeight = 153;
-		image1.enabled = false;
+		image.enabled = false;
 		buttonText.SetActive(false);
 	}
 
