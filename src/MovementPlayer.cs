@@ -24,7 +24,7 @@ public class MovementPlayer : MonoBehaviour {
 	bool rightButton;
 	public bool touchJump;
 	bool boostFalse;
-	bool boostFalse1;
+	bool boostOn;
 	public PhysicMaterial noBounce;
 	public PhysicMaterial yesBounce;
 	Vector2 fp;
@@ -276,7 +276,7 @@ public class MovementPlayer : MonoBehaviour {
 					audio1.Play();
 				}
 				boostFalse = false;
-				boostFalse1 = true;
+				boostOn = true;
 				playerParent.GetComponent<PlayerScript>().boostPlayer = true;
 			}
 			else
@@ -291,10 +291,10 @@ public class MovementPlayer : MonoBehaviour {
 			boostFalse = true;
 			audio1.Stop();
 		}
-		// boostFalse1 makes sure boostPlayer is turned off once after leaving a booster.
-		if(boostFalse == true && boostFalse1 == true) {
+		// boostOn makes sure boostPlayer is turned off once after leaving a booster.
+		if(boostFalse == true && boostOn == true) {
 			playerParent.GetComponent<PlayerScript>().boostPlayer = false;
-			boostFalse1 = false;
+			boostOn = false;
 		}
 		
 		Vector3 temp = new Vector3(newPos1, transform.position.y, transform.position.z);
